@@ -1,0 +1,91 @@
+using UnityEngine;
+
+public class GM_dressup : MonoBehaviour
+{
+	public static string page;
+
+	public static string itemNumber;
+
+	public GM_dressup()
+	{
+	}
+
+	private void Start()
+	{
+		Distroydressup();
+	}
+
+	private void Update()
+	{
+		// Runs every frame, so new values of the static page and itemNumber show on the next
+		// frame.
+		changeMakeup();
+	}
+
+	private void Distroydressup()
+	{
+		setActiveMakeup("kinh", false, null);
+		setActiveMakeup("ao", false, null);
+		setActiveMakeup("daychuyen", false, null);
+	}
+
+	/// <summary>
+	/// Children not named itemName_number are set to active, and a match is always shown. For
+	/// example, "kinh" with "2" leaves only kinh_2 visible.
+	/// </summary>
+	private void setActiveMakeup(string itemName, bool active, string number)
+	{
+		int num = 0;
+		GameObject gameObject = GameObject.FindGameObjectWithTag("nhanvat_tric");
+		Transform transform = gameObject.transform.FindChild(itemName);
+		foreach (Transform item in transform)
+		{
+			string text = itemName + '_' + number;
+			if (text != item.gameObject.name)
+			{
+				item.gameObject.SetActive(active);
+			}
+			else
+			{
+				item.gameObject.SetActive(true);
+			}
+			num++;
+		}
+		// Counts every child, not only the matches.
+		icon_dressup.total = num;
+	}
+
+	private void changeMakeup()
+	{
+		switch (page)
+		{
+		case "kinh":
+			Kinh();
+			break;
+		case "daychuyen":
+			DayChuyen();
+			break;
+		case "ao":
+			Ao();
+			break;
+		default:
+			Distroydressup();
+			break;
+		}
+	}
+
+	private void Kinh()
+	{
+		setActiveMakeup("kinh", false, itemNumber);
+	}
+
+	private void Ao()
+	{
+		setActiveMakeup("ao", false, itemNumber);
+	}
+
+	private void DayChuyen()
+	{
+		setActiveMakeup("daychuyen", false, itemNumber);
+	}
+}
