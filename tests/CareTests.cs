@@ -43,7 +43,7 @@ public class CareTests
 	static GameObject Tool(string name, float x, float y) =>
 		Make(name, null, "Mouse", x, y).With<Collider2D>().With<AudioSource>().With<Animator>().With<lb_drag>();
 
-	static GameObject Mask(string name, float x, float y) => Make(name, null, "Mask", x, y).With<Collider2D>().With<SpriteRenderer>();
+	static GameObject Mask(string name, float x, float y) => Make(name, null, "Mask", x, y).With<Collider2D>(c => c.enabled = false).With<SpriteRenderer>();
 
 	/// <summary>Taps the icon once its collider is on, and waits out its 0.5 s pop.</summary>
 	static void Press(GameObject icon)
@@ -55,34 +55,48 @@ public class CareTests
 		Assert.False(icon.activeSelf);
 	}
 
-	/// <summary>Grabs the tool and rubs it onto the mask and off again, times over.</summary>
-	static void Rub(GameObject tool, GameObject mask, int times)
+	/// <summary>Grabs the tool a moment after it shows.</summary>
+	static void Grab(GameObject tool)
 	{
-		Engine.Step();
-		Vector3 home = tool.transform.position;
+		Engine.Run(0.1f);
 		Tap(tool);
-		for (int i = 0; i < times; i++)
-		{
-			DragTo(mask.transform.position.x, mask.transform.position.y);
-			DragTo(home.x, home.y);
-		}
-		Engine.Run(0.5f);
 	}
 
-	/// <summary>Grabs the tool and holds its tip (one unit above it) on each item in turn.</summary>
-	static void Pick(GameObject tool, params GameObject[] items)
+	/// <summary>Drags the tool so its tip lands on the target.</summary>
+	static void Reach(GameObject tool, GameObject tip, GameObject target)
 	{
-		Engine.Step();
-		Tap(tool);
+		Vector3 to = target.transform.position - (tip.transform.position - tool.transform.position);
+		DragTo(to.x, to.y);
+	}
+
+	/// <summary>Rubs the tool's tip onto the mask and off again, times over.</summary>
+	static void Rub(GameObject tool, GameObject tip, GameObject mask, int times)
+	{
+		Grab(tool);
+		Vector3 home = tool.transform.position;
+		for (int i = 0; i < times; i++)
+		{
+			Reach(tool, tip, mask);
+			DragTo(home.x, home.y);
+		}
+	}
+
+	/// <summary>Holds the tool's tip on each item in turn, as long as the tool takes it.</summary>
+	static void Pick(GameObject tool, GameObject tip, string state, float seconds, params GameObject[] items)
+	{
+		Grab(tool);
 		foreach (GameObject item in items)
 		{
-			DragTo(item.transform.position.x, item.transform.position.y - 1);
+			Reach(tool, tip, item);
 			Engine.Step();
 			Assert.False(item.Get<Collider2D>().enabled);
-			Assert.Equal("kim", tool.Get<Animator>().state);
-			Engine.Run(1);
+			Assert.Equal(state, tool.Get<Animator>().state);
+			Assert.False(lb_drag.kt);
+			Engine.Run(seconds);
 		}
 		Engine.Step();
+		Assert.Equal("dungyen", tool.Get<Animator>().state);
+		Assert.True(lb_drag.kt);
 	}
 
 	static GameObject Item(string tag, string name, float x) =>
@@ -123,7 +137,7 @@ public class CareTests
 			Set(k, 0, 0, 5);
 		});
 		GameObject mouse3 = Tool("mouse3", 0, -2);
-		Make("collider_5", mouse3, null, 0, 1).With<Collider2D>().With<AudioSource>().With<collider_nhodinh>(n =>
+		GameObject tip = Make("collider_5", mouse3, null, 0, 1).With<Collider2D>().With<AudioSource>().With<collider_nhodinh>(n =>
 		{
 			n.collisionName = "dinh";
 			n.moi = used;
@@ -142,20 +156,20 @@ public class CareTests
 		Engine.Step();
 		Assert.True(mouse1.activeSelf);
 		Assert.Equal(new[] { "muiten2" }, GameObject.FindGameObjectsWithTag("Muiten").Select(a => a.name));
-		Rub(mouse1, mask, 1);
+		Rub(mouse1, mouse1, mask, 1);
+		Engine.Run(0.5f);
 		Assert.Equal(0.5f, mask.Alpha(), 3);
 		Assert.False(icon_1.activeSelf);
-		Rub(mouse1, mask, 1);
+		Rub(mouse1, mouse1, mask, 1);
+		Engine.Run(0.5f);
 		Assert.Equal(0, mask.Alpha(), 3);
 		Assert.True(icon_1.activeSelf);
 		Assert.True(mouse1.Playing());
 
 		Press(icon_5);
-		Pick(mouse3, dinh);
+		Pick(mouse3, tip, "kim", 1, dinh);
 		Assert.All(dinh, d => Assert.Same(used, d.Get<SpriteRenderer>().sprite));
 		Assert.All(dinh, d => Assert.Equal(1, d.Get<Rigidbody2D>().gravityScale));
-		Assert.Equal("dungyen", mouse3.Get<Animator>().state);
-		Assert.True(lb_drag.kt);
 		Assert.True(icon_5.activeSelf);
 
 		Press(icon_7);
@@ -170,5 +184,173 @@ public class CareTests
 		Assert.Equal("", Application.loadedLevelName);
 		Engine.Step();
 		Assert.Equal("tam_trex", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void TrexBathRunsThroughItsMasksToFeeding()
+	{
+		GameObject khung = Care<controll_nhanvat>(5, 1, 2);
+		GameObject props = Make("mask", Make("chau", null, null, -6, -2));
+		GameObject[] prop = { Make("giaugoi", props), Make("suatam", props) };
+		GameObject foam = Mask("bot", 3, 0), mud = Mask("bun", 3, -2);
+		GameObject icon_2 = Icon<button_enabled>("icon_2", khung, -5, 2, 0, 0);
+		icon_2.Get<button_enabled>().maskObj = foam;
+		GameObject icon_3 = Icon<button_enabled>("icon_3", khung, -4, 4, 3, 0);
+		GameObject icon_31 = Icon<button_enabled>("icon_31", khung, -3, 0, 7, 0);
+		GameObject icon_111 = Make("icon_111", khung, null, -2, 0);
+		icon_111.SetActive(false);
+		iTween.FadeTo(icon_31, 0, 0);
+		GameObject mouse3 = Tool("mouse3", -3, -1).With<collider_mask>(m =>
+		{
+			m.maskObj = foam;
+			m.countCollision = 6;
+			m.fromToFade = new Vector2(1, 0);
+			Set(m, 5, 0, 31);
+		});
+		GameObject mouse7 = Tool("mouse7", 0, -3);
+		GameObject tip = Make("collider7", mouse7, null, 0, 1).With<Collider2D>().With<collider_mask>(m =>
+		{
+			m.maskObj = mud;
+			m.countCollision = 5;
+			m.fromToFade = new Vector2(1, 0);
+			m.bieuhien = done;
+		});
+
+		Engine.Step();
+		Press(icon_2);
+		Assert.Same(face, dau.Get<SpriteRenderer>().sprite);
+		Engine.Run(1.98f);
+		Assert.False(icon_2.activeSelf);
+		Engine.Step();
+		Assert.True(icon_2.activeSelf);
+		Assert.Equal(1, foam.Alpha());
+		Press(icon_3);
+		Rub(mouse3, mouse3, foam, 5);
+		Assert.False(prop[0].activeSelf);
+		Assert.True(prop[1].activeSelf);
+		Assert.True(mouse3.Playing());
+		Assert.Equal(0, icon_31.Alpha());
+		Rub(mouse3, mouse3, foam, 1);
+		Engine.Run(0.5f);
+		Assert.Equal(0, foam.Alpha(), 3);
+		Assert.Equal(1, icon_31.Alpha());
+
+		Press(icon_31);
+		Rub(mouse7, tip, mud, 5);
+		Assert.True(dau.transform.FindChild("mat").gameObject.activeSelf);
+		Assert.Same(done, dau.Get<SpriteRenderer>().sprite);
+		Assert.True(icon_111.activeSelf);
+		Engine.Run(0.96f);
+		Assert.Equal("", Application.loadedLevelName);
+		Engine.Step();
+		Assert.Equal("an_trex", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void TricBathRunsFromShowerToBrushToTreatment()
+	{
+		GameObject music = Make("nhacsaukhidungvoihoasen").With<AudioSource>();
+		GameObject khung = Care<controll_tric_tam>(4, 1, 1);
+		GameObject icon_1 = Icon<icon_enanled_trictam>("icon_1", khung, -5, 2, 1, 0);
+		GameObject icon_11 = Icon<icon_enanled_trictam>("icon_11", khung, -4, 3, 2, 0);
+		GameObject icon_4 = Make("icon_4", khung, null, -3, 0);
+		icon_4.SetActive(false);
+		iTween.FadeTo(icon_11, 0, 0);
+		GameObject foam = Mask("bot", 3, 0), mud = Mask("bun", 3, -2);
+		GameObject mouse1 = Tool("mouse1", -3, -1);
+		GameObject shower = Make("collider1", mouse1, null, 0, 1).With<Collider2D>().With<collider_voihoasen>(v =>
+		{
+			v.maskObj = foam;
+			v.countCollision = 2;
+			v.fromToFade = new Vector2(1, 0);
+			Set(v, 0, 0, 11);
+		});
+		GameObject mouse2 = Tool("mouse2", -1, -1);
+		GameObject hand = Make("tay", mouse2, null, 0, 1).With<Collider2D>().With<AudioSource>()
+			.With<collider_bantay>(b => { b.collisionName = "recay"; Set(b, 4, 5, 0); });
+		GameObject[] recay = { Item("recay", "recay_0", 4), Item("recay", "recay_1", 5) };
+		GameObject mouse5 = Tool("mouse5", 1, -1).With<collider_voihoasen>(v =>
+		{
+			v.maskObj = mud;
+			v.countCollision = 2;
+			v.fromToFade = new Vector2(1, 0);
+			v.bieuhien = done;
+		});
+
+		Engine.Step();
+		Press(icon_1);
+		Assert.Same(face, dau.Get<SpriteRenderer>().sprite);
+		Rub(mouse1, shower, foam, 2);
+		Engine.Run(0.5f);
+		Assert.Equal(0, foam.Alpha(), 3);
+		Assert.Equal(1, icon_11.Alpha());
+		Assert.True(music.Playing());
+		Press(icon_11);
+		Pick(mouse2, hand, "kim", 1, recay);
+		Assert.All(recay, r => Assert.Equal(1, r.Get<Rigidbody2D>().gravityScale));
+		Rub(mouse5, mouse5, mud, 2);
+		Assert.True(icon_4.activeSelf);
+		Assert.True(dau.transform.FindChild("mat").gameObject.activeSelf);
+		Assert.Same(done, dau.Get<SpriteRenderer>().sprite);
+		Engine.Run(0.96f);
+		Assert.Equal("", Application.loadedLevelName);
+		Engine.Step();
+		Assert.Equal("tric_chuabenh", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void TricTreatmentRunsFromMasksToNailsToEyeDropsToFeeding()
+	{
+		GameObject khung = Care<controll_tricchuabenh>(4, 1, 2);
+		GameObject Treat(string name, float x, int muiten, int mouse, int button) =>
+			Icon<click_enable_chuabenhtric>(name, khung, x, muiten, mouse, button);
+		GameObject icon_2 = Treat("icon_2", -5, 2, 1, 0), icon_3 = Treat("icon_3", -4, 3, 2, 0);
+		GameObject icon_1 = Treat("icon_1", -3, 4, 3, 0), icon_4 = Treat("icon_4", -2, 0, 0, 0);
+		icon_4.Get<click_enable_chuabenhtric>().bieuhienhoanthanh = done;
+		GameObject[] masks = { Mask("mun1", 3, 0), Mask("mun2", 3, -2) };
+		GameObject mouse1 = Tool("mouse1", -3, -1).With<collider_2mask>(m =>
+		{
+			(m.maskObj1, m.maskObj2) = (masks[0], masks[1]);
+			m.countCollision = 2;
+			m.fromToFade1 = m.fromToFade2 = new Vector2(1, 0);
+			Set(m, 0, 0, 3);
+		});
+		GameObject mouse2 = Tool("mouse2", -1, -1);
+		GameObject clipper = Make("catmong", mouse2, null, 0, 1).With<Collider2D>().With<AudioSource>()
+			.With<collider_catmong>(c => { c.collisionName = "mong"; c.moi = used; Set(c, 0, 0, 1); });
+		GameObject[] nails = { Item("mong", "sung_0", 4), Item("mong", "sung_1", 5) };
+		GameObject mouse3 = Tool("mouse3", 1, -1);
+		GameObject dropper = Make("nhothuoc", mouse3, null, 0, 1).With<Collider2D>().With<AudioSource>()
+			.With<collider_nhothuoc>(n => { n.collisionName = "thuoc"; Set(n, 0, 0, 4); });
+		GameObject drop = Item("thuoc", "thuocmat_1", 6);
+
+		Engine.Step();
+		Press(icon_2);
+		Rub(mouse1, mouse1, masks[0], 2);
+		Engine.Run(0.5f);
+		Assert.Equal(0, masks[0].Alpha(), 3);
+		Assert.False(icon_2.activeSelf);
+		Rub(mouse1, mouse1, masks[1], 2);
+		Engine.Step();
+		Assert.True(icon_2.activeSelf);
+		Press(icon_3);
+		Pick(mouse2, clipper, "kim", 1, nails);
+		Assert.All(nails, n => Assert.Same(used, n.Get<SpriteRenderer>().sprite));
+		Assert.True(icon_3.activeSelf);
+		Press(icon_1);
+		Pick(mouse3, dropper, "nhothuocmat", 2, drop);
+		Assert.Equal(0, drop.Alpha());
+		Assert.True(icon_1.activeSelf);
+
+		Press(icon_4);
+		Engine.Run(1.98f);
+		Assert.Same(face, dau.Get<SpriteRenderer>().sprite);
+		Engine.Step();
+		Assert.Same(done, dau.Get<SpriteRenderer>().sprite);
+		Assert.True(icon_4.activeSelf);
+		Engine.Run(0.98f);
+		Assert.Equal("", Application.loadedLevelName);
+		Engine.Step();
+		Assert.Equal("tric_an", Application.loadedLevelName);
 	}
 }
