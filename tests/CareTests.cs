@@ -167,7 +167,9 @@ public class CareTests
 		Assert.True(mouse1.Playing());
 
 		Press(icon_5);
-		Pick(mouse3, tip, "kim", 1, dinh);
+		Pick(mouse3, tip, "kim", 1, dinh[0]);
+		Assert.False(icon_5.activeSelf);
+		Pick(mouse3, tip, "kim", 1, dinh[1]);
 		Assert.All(dinh, d => Assert.Same(used, d.Get<SpriteRenderer>().sprite));
 		Assert.All(dinh, d => Assert.Equal(1, d.Get<Rigidbody2D>().gravityScale));
 		Assert.True(icon_5.activeSelf);

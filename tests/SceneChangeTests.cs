@@ -91,7 +91,8 @@ public class SceneChangeTests
 			Assert.Equal("Scene1", Application.loadedLevelName);
 			Assert.Same(character, GameObject.Find(name));
 			Assert.Equal(0, character.Alpha());
-			Assert.Equal(0, character.transform.FindChild("head").gameObject.Alpha());
+			Assert.Same(character.transform.FindChild("head").gameObject, GameObject.Find("head"));
+			Assert.Equal(0, GameObject.Find("head").Alpha());
 		}
 	}
 
