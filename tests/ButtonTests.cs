@@ -21,8 +21,7 @@ public class ButtonTests
 		Assert.True(AudioListener.pause);
 		Assert.Equal(0.3f, music.Alpha(), 3);
 		Tap(next);
-		Engine.Run(0.5f);
-		Assert.Equal("dressup_trex", Application.loadedLevelName);
+		LoadsIn(0.5f, "dressup_trex");
 		Camera();
 		Engine.Step();
 		Assert.True(AudioListener.pause);

@@ -182,10 +182,7 @@ public class CareTests
 		Assert.True(icon_7.activeSelf);
 		Assert.False(vet.activeSelf);
 		Assert.True(body.transform.FindChild("rang").gameObject.activeSelf);
-		Engine.Run(0.98f);
-		Assert.Equal("", Application.loadedLevelName);
-		Engine.Step();
-		Assert.Equal("tam_trex", Application.loadedLevelName);
+		LoadsIn(1f, "tam_trex");
 	}
 
 	[Fact]
@@ -242,10 +239,8 @@ public class CareTests
 		Assert.True(dau.transform.FindChild("mat").gameObject.activeSelf);
 		Assert.Same(done, dau.Get<SpriteRenderer>().sprite);
 		Assert.True(icon_111.activeSelf);
-		Engine.Run(0.96f);
-		Assert.Equal("", Application.loadedLevelName);
-		Engine.Step();
-		Assert.Equal("an_trex", Application.loadedLevelName);
+		// A second after the last hit, one frame of which dragged the tool back.
+		LoadsIn(0.98f, "an_trex");
 	}
 
 	[Fact]
@@ -294,10 +289,8 @@ public class CareTests
 		Assert.True(icon_4.activeSelf);
 		Assert.True(dau.transform.FindChild("mat").gameObject.activeSelf);
 		Assert.Same(done, dau.Get<SpriteRenderer>().sprite);
-		Engine.Run(0.96f);
-		Assert.Equal("", Application.loadedLevelName);
-		Engine.Step();
-		Assert.Equal("tric_chuabenh", Application.loadedLevelName);
+		// A second after the last hit, one frame of which dragged the tool back.
+		LoadsIn(0.98f, "tric_chuabenh");
 	}
 
 	[Fact]
@@ -350,9 +343,6 @@ public class CareTests
 		Engine.Step();
 		Assert.Same(done, dau.Get<SpriteRenderer>().sprite);
 		Assert.True(icon_4.activeSelf);
-		Engine.Run(0.98f);
-		Assert.Equal("", Application.loadedLevelName);
-		Engine.Step();
-		Assert.Equal("tric_an", Application.loadedLevelName);
+		LoadsIn(1f, "tric_an");
 	}
 }

@@ -53,10 +53,7 @@ public class FeedPlayDressTests
 		Engine.Step();
 		Assert.Equal(new[] { "mat" }, Shown(dau));
 		Assert.True(GameObject.Find("saukhian").Playing());
-		Engine.Run(1.98f);
-		Assert.Equal("", Application.loadedLevelName);
-		Engine.Step();
-		Assert.Equal("choi_trex", Application.loadedLevelName);
+		LoadsIn(2f, "choi_trex");
 	}
 
 	[Fact]
@@ -64,10 +61,7 @@ public class FeedPlayDressTests
 	{
 		var (_, dau) = Feed<click_icon_trican>("andautay", "anbuoi", "anoi", "anthanhlong");
 		Assert.Equal(new[] { "mat" }, Shown(dau));
-		Engine.Run(4.98f);
-		Assert.Equal("", Application.loadedLevelName);
-		Engine.Step();
-		Assert.Equal("tric_choi", Application.loadedLevelName);
+		LoadsIn(5f, "tric_choi");
 	}
 
 	static (GameObject icon_1, GameObject icon_2, Animator nv, GameObject music) Play<T>() where T : Component, new()

@@ -29,10 +29,7 @@ public class OpeningTests
 		Engine.Step();
 		Tap(play);
 		Assert.False(play.Get<Collider2D>().enabled);
-		Engine.Run(0.48f);
-		Assert.Equal("", Application.loadedLevelName);
-		Engine.Step();
-		Assert.Equal("Scene1", Application.loadedLevelName);
+		LoadsIn(0.5f, "Scene1");
 		Assert.NotNull(GameObject.Find("music"));
 		Assert.NotNull(GameObject.Find("nhacnen1"));
 		Assert.Null(GameObject.Find("logo"));

@@ -53,6 +53,15 @@ static class Scene
 
 	public static bool Playing(this GameObject go) => go.GetComponent<AudioSource>().isPlaying;
 
+	/// <summary>Plays on until the level loads, on the last frame of the given time and not before.</summary>
+	public static void LoadsIn(float seconds, string level)
+	{
+		Engine.Run(seconds - Engine.step);
+		Assert.NotEqual(level, Application.loadedLevelName);
+		Engine.Step();
+		Assert.Equal(level, Application.loadedLevelName);
+	}
+
 	public static void Tap(GameObject go) => Engine.Tap(UnityEngine.Camera.main.WorldToScreenPoint(go.transform.position));
 
 	/// <summary>Drags the last tapped object so the pointer ends at the world point, then plays a frame.</summary>

@@ -26,10 +26,7 @@ public class SceneChangeTests
 		Assert.False(GameObject.Find("nhacnen1").Playing());
 		Assert.False(play[1].Get<Collider2D>().enabled);
 		Assert.Equal(1, Load_buttonScenes.kt);
-		Engine.Run(1.48f);
-		Assert.Equal("", Application.loadedLevelName);
-		Engine.Step();
-		Assert.Equal("chamsocda_trex", Application.loadedLevelName);
+		LoadsIn(1.5f, "chamsocda_trex");
 
 		Camera();
 		play = Choice();
@@ -37,8 +34,7 @@ public class SceneChangeTests
 		Assert.False(play[0].Get<Collider2D>().enabled);
 		Tap(play[1]);
 		Assert.Equal(2, Load_buttonScenes.kt);
-		Engine.Run(1.5f);
-		Assert.Equal("tric_chamsocda", Application.loadedLevelName);
+		LoadsIn(1.5f, "tric_chamsocda");
 	}
 
 	[Fact]
@@ -50,10 +46,7 @@ public class SceneChangeTests
 			GameObject next = Make(button).With<Collider2D>().With<Load_buttonScenes>();
 			Engine.Step();
 			Tap(next);
-			Engine.Run(0.48f);
-			Assert.NotEqual(level, Application.loadedLevelName);
-			Engine.Step();
-			Assert.Equal(level, Application.loadedLevelName);
+			LoadsIn(0.5f, level);
 		}
 	}
 
@@ -87,8 +80,7 @@ public class SceneChangeTests
 			Assert.Null(next.Get<SpriteRenderer>().sprite);
 			Tap(next);
 			Assert.True(GameObject.Find("nhacnen1").Playing());
-			Engine.Run(0.5f);
-			Assert.Equal("Scene1", Application.loadedLevelName);
+			LoadsIn(0.5f, "Scene1");
 			Assert.Same(character, GameObject.Find(name));
 			Assert.Equal(0, character.Alpha());
 			Assert.Same(character.transform.FindChild("head").gameObject, GameObject.Find("head"));
@@ -108,8 +100,7 @@ public class SceneChangeTests
 		Engine.Step();
 		Assert.Same(next.Get<show>().Show, next.Get<SpriteRenderer>().sprite);
 		Tap(next);
-		Engine.Run(0.5f);
-		Assert.Equal("show", Application.loadedLevelName);
+		LoadsIn(0.5f, "show");
 		Assert.Null(GameObject.Find("music"));
 		Assert.Null(GameObject.Find("nhacnen1"));
 		foreach (var (character, x, y) in new[] { (trex, -3.34f, -6.83f), (tric, 5.15f, -4.98f) })
@@ -137,8 +128,7 @@ public class SceneChangeTests
 		GameObject replay = Make("replay").With<Collider2D>().With<Load_buttonScenes>();
 		Engine.Step();
 		Tap(replay);
-		Engine.Run(0.5f);
-		Assert.Equal("intro", Application.loadedLevelName);
+		LoadsIn(0.5f, "intro");
 		Assert.Equal("", GM_dressup.page + GM_dressup.itemNumber + GM_dressup_trex.page + GM_dressup_trex.itemNumber);
 		Assert.Equal(1, icon_dressup.total);
 		Assert.Equal(1, icon_dressup_trex.total);
