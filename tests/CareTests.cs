@@ -33,6 +33,13 @@ public class CareTests
 			script.GetType().GetField(field).SetValue(script, value);
 	}
 
+	/// <summary>The tool's mask, the hits that clear it, and a fade from opaque to clear.</summary>
+	static void Rubs(object script, GameObject mask, int hits)
+	{
+		foreach (var (field, value) in new (string, object)[] { ("maskObj", mask), ("countCollision", hits), ("fromToFade", new Vector2(1, 0)) })
+			script.GetType().GetField(field).SetValue(script, value);
+	}
+
 	GameObject Icon<T>(string name, GameObject parent, float x, int muiten, int mouse, int button) where T : Component, new() =>
 		Make(name, parent, "Button", x, 0).With<Collider2D>().With<SpriteRenderer>().With<T>(i =>
 		{
@@ -131,9 +138,7 @@ public class CareTests
 		GameObject mask = Mask("dirt", 3, 0);
 		GameObject mouse1 = Tool("mouse1", -3, -1).With<collider_khan>(k =>
 		{
-			k.maskObj = mask;
-			k.countCollision = 2;
-			k.fromToFade = new Vector2(1, 0);
+			Rubs(k, mask, 2);
 			Set(k, 0, 0, 5);
 		});
 		GameObject mouse3 = Tool("mouse3", 0, -2);
@@ -201,17 +206,13 @@ public class CareTests
 		iTween.FadeTo(icon_31, 0, 0);
 		GameObject mouse3 = Tool("mouse3", -3, -1).With<collider_mask>(m =>
 		{
-			m.maskObj = foam;
-			m.countCollision = 6;
-			m.fromToFade = new Vector2(1, 0);
+			Rubs(m, foam, 6);
 			Set(m, 5, 0, 31);
 		});
 		GameObject mouse7 = Tool("mouse7", 0, -3);
 		GameObject tip = Make("collider7", mouse7, null, 0, 1).With<Collider2D>().With<collider_mask>(m =>
 		{
-			m.maskObj = mud;
-			m.countCollision = 5;
-			m.fromToFade = new Vector2(1, 0);
+			Rubs(m, mud, 5);
 			m.bieuhien = done;
 		});
 
@@ -257,9 +258,7 @@ public class CareTests
 		GameObject mouse1 = Tool("mouse1", -3, -1);
 		GameObject shower = Make("collider1", mouse1, null, 0, 1).With<Collider2D>().With<collider_voihoasen>(v =>
 		{
-			v.maskObj = foam;
-			v.countCollision = 2;
-			v.fromToFade = new Vector2(1, 0);
+			Rubs(v, foam, 2);
 			Set(v, 0, 0, 11);
 		});
 		GameObject mouse2 = Tool("mouse2", -1, -1);
@@ -268,9 +267,7 @@ public class CareTests
 		GameObject[] recay = { Item("recay", "recay_0", 4), Item("recay", "recay_1", 5) };
 		GameObject mouse5 = Tool("mouse5", 1, -1).With<collider_voihoasen>(v =>
 		{
-			v.maskObj = mud;
-			v.countCollision = 2;
-			v.fromToFade = new Vector2(1, 0);
+			Rubs(v, mud, 2);
 			v.bieuhien = done;
 		});
 

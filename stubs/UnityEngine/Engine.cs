@@ -35,7 +35,7 @@ namespace UnityEngine
 			frame++;
 			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started).ToList())
 			{
-				if (b.started || !b.gameObject.activeInHierarchy)
+				if (!b.gameObject.activeInHierarchy)
 					continue;
 				b.started = true;
 				b.Send("Awake");
