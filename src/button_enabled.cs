@@ -15,6 +15,9 @@ public class button_enabled : MonoBehaviour
 
 	public controll_nhanvat controll;
 
+	// The size a press pops back to, so a press mid-pop leaves it whole.
+	private Vector3 scale;
+
 	public button_enabled()
 	{
 	}
@@ -23,6 +26,7 @@ public class button_enabled : MonoBehaviour
 	{
 		// Needs an object tagged "body" that has controll_nhanvat.
 		controll = GameObject.FindGameObjectWithTag("body").GetComponent<controll_nhanvat>();
+		scale = base.transform.localScale;
 	}
 
 	private void chamche()
@@ -49,6 +53,7 @@ public class button_enabled : MonoBehaviour
 	/// </summary>
 	private IEnumerator WaitAndShoot()
 	{
+		base.transform.localScale = scale;
 		iTween.ScaleFrom(base.gameObject, new Vector3(0.5f, 0.5f, 0f), 0.2f);
 		yield return new WaitForSeconds(0.5f);
 		GameObject gameObject = GameObject.FindGameObjectWithTag("dau");

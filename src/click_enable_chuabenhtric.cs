@@ -15,6 +15,9 @@ public class click_enable_chuabenhtric : MonoBehaviour
 
 	public controll_tricchuabenh controll;
 
+	// The size a press pops back to, so a press mid-pop leaves it whole.
+	private Vector3 scale;
+
 	public click_enable_chuabenhtric()
 	{
 	}
@@ -23,6 +26,7 @@ public class click_enable_chuabenhtric : MonoBehaviour
 	{
 		// Needs an object tagged "body" that has controll_tricchuabenh.
 		controll = GameObject.FindGameObjectWithTag("body").GetComponent<controll_tricchuabenh>();
+		scale = base.transform.localScale;
 	}
 
 	private void chamche()
@@ -50,6 +54,7 @@ public class click_enable_chuabenhtric : MonoBehaviour
 	/// </summary>
 	private IEnumerator WaitAndShoot()
 	{
+		base.transform.localScale = scale;
 		iTween.ScaleFrom(base.gameObject, new Vector3(0.5f, 0.5f, 0f), 0.2f);
 		yield return new WaitForSeconds(0.5f);
 		GameObject gameObject = GameObject.FindGameObjectWithTag("dau");

@@ -72,7 +72,8 @@ public class collider_2mask : MonoBehaviour {
         coltroll.intMouse = intMouse;
         coltroll.intButton = intButton;
         
-        countCollision = -1;
+        // kt never reaches 2 again, so complete runs once and the -1 counts match no branch.
+        kt = -1;
     }
     void OnTriggerEnter2D(Collider2D other)
     {

@@ -12,11 +12,14 @@ public class icon_enabled_chamsocda : MonoBehaviour {
 	public int intButton;
 	public int intMouse;
 	public control_trex_chamsocda controll;
+	// The size a press pops back to, so a press mid-pop leaves it whole.
+	Vector3 scale;
 	// Use this for initialization
 	void Start () {
 		// Needs an object tagged "body" carrying control_trex_chamsocda, or every later tap
 		// throws.
 		controll = GameObject.FindGameObjectWithTag("body").GetComponent<control_trex_chamsocda>();
+		scale = transform.localScale;
 
 	}
 	void chamche1()
@@ -59,6 +62,7 @@ public class icon_enabled_chamsocda : MonoBehaviour {
 		
 		}
 		// 2. Scale to hide dialog
+		transform.localScale = scale;
 		iTween.ScaleFrom(gameObject,new Vector3(0.5f,0.5f,0.0f),0.2f);
 		// Waits past the 0.2 s pop before changing sprites and hiding the icon.
 		yield return new WaitForSeconds(0.5f);

@@ -7,9 +7,12 @@ public class icon_enanled_trictam : MonoBehaviour {
 	public int intButton;
 	public int intMouse;
 	public controll_tric_tam controll;
+	// The size a press pops back to, so a press mid-pop leaves it whole.
+	Vector3 scale;
 	// Use this for initialization
 	void Start () {
 		controll = GameObject.FindGameObjectWithTag("body").GetComponent<controll_tric_tam>();
+		scale = transform.localScale;
 
 	}
 	/// <summary>
@@ -32,6 +35,7 @@ public class icon_enanled_trictam : MonoBehaviour {
 	}
 	IEnumerator WaitAndShoot()
 	{
+		transform.localScale = scale;
 		iTween.ScaleFrom(gameObject,new Vector3(0.5f,0.5f,0.0f),0.2f);
 		yield return new WaitForSeconds(0.5f);
 		

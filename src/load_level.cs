@@ -10,13 +10,13 @@ public class load_level : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// The collider is switched on 3 s after start.
+		// The collider is switched on 3 s after start, unless the switch has been made (kt).
 		Invoke("chamche",3);
 		
 	}
 	void chamche()
 	{
-		GetComponent<Collider2D>().enabled = true;
+		GetComponent<Collider2D>().enabled = !kt;
 
 	}
 	// Update is called once per frame

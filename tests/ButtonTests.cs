@@ -63,7 +63,8 @@ public class ButtonTests
 		Assert.Equal(0.5f, button.transform.localScale.x);
 		Engine.Run(0.1f);
 		Assert.Equal(1.25f, button.transform.localScale.x, 3);
-		Engine.Run(0.1f);
+		Tap(button);
+		Engine.Run(0.2f);
 		Assert.Equal(new Vector3(2, 2, 1), button.transform.localScale);
 	}
 
@@ -83,10 +84,13 @@ public class ButtonTests
 		GameObject more = Button("more", 0).With<more>();
 		Engine.Step();
 		Tap(more);
-		Engine.Run(0.48f);
+		Engine.Run(0.1f);
+		Tap(more);
+		Engine.Run(0.38f);
 		Assert.Null(Application.openedURL);
 		Engine.Step();
 		Assert.Equal("http://redirect.example/moregames&device=UNITY_ANDROID", Application.openedURL);
+		Assert.Equal(new Vector3(1, 1, 1), more.transform.localScale);
 	}
 
 	[Fact]

@@ -52,14 +52,17 @@ public class CareTests
 
 	static GameObject Mask(string name, float x, float y) => Make(name, null, "Mask", x, y).With<Collider2D>(c => c.enabled = false).With<SpriteRenderer>();
 
-	/// <summary>Taps the icon once its collider is on, and waits out its 0.5 s pop.</summary>
+	/// <summary>Taps the icon once its collider is on, again mid-pop, and waits out its 0.5 s pop.</summary>
 	static void Press(GameObject icon)
 	{
 		Engine.Step();
 		Assert.True(icon.Get<Collider2D>().enabled);
 		Tap(icon);
-		Engine.Run(0.5f);
+		Engine.Run(0.1f);
+		Tap(icon);
+		Engine.Run(0.4f);
 		Assert.False(icon.activeSelf);
+		Assert.Equal(new Vector3(1, 1, 1), icon.transform.localScale);
 	}
 
 	/// <summary>Grabs the tool a moment after it shows.</summary>
@@ -305,7 +308,7 @@ public class CareTests
 			(m.maskObj1, m.maskObj2) = (masks[0], masks[1]);
 			m.countCollision = 2;
 			m.fromToFade1 = m.fromToFade2 = new Vector2(1, 0);
-			Set(m, 0, 0, 3);
+			Set(m, 3, 1, 3);
 		});
 		GameObject mouse2 = Tool("mouse2", -1, -1);
 		GameObject clipper = Make("catmong", mouse2, null, 0, 1).With<Collider2D>().With<AudioSource>()
@@ -323,8 +326,10 @@ public class CareTests
 		Assert.Equal(0, masks[0].Alpha(), 3);
 		Assert.False(icon_2.activeSelf);
 		Rub(mouse1, mouse1, masks[1], 2);
-		Engine.Step();
+		Engine.Run(0.1f);
 		Assert.True(icon_2.activeSelf);
+		// The tool stays out until icon_3 is pressed, and the arrow keeps pointing at it.
+		Assert.True(GameObject.Find("muiten3").activeSelf);
 		Press(icon_3);
 		Pick(mouse2, clipper, "kim", 1, nails);
 		Assert.All(nails, n => Assert.Same(used, n.Get<SpriteRenderer>().sprite));
