@@ -65,6 +65,17 @@ public class CareTests
 		Assert.Equal(new Vector3(1, 1, 1), icon.transform.localScale);
 	}
 
+	/// <summary>Presses the last icon, which comes back with the finished face 2 s later.</summary>
+	void Finish(GameObject icon)
+	{
+		Press(icon);
+		Engine.Run(1.98f);
+		Assert.Same(face, dau.Get<SpriteRenderer>().sprite);
+		Engine.Step();
+		Assert.Same(done, dau.Get<SpriteRenderer>().sprite);
+		Assert.True(icon.activeSelf);
+	}
+
 	/// <summary>Grabs the tool a moment after it shows.</summary>
 	static void Grab(GameObject tool)
 	{
@@ -182,12 +193,7 @@ public class CareTests
 		Assert.All(dinh, d => Assert.Equal(1, d.Get<Rigidbody2D>().gravityScale));
 		Assert.True(icon_5.activeSelf);
 
-		Press(icon_7);
-		Engine.Run(1.98f);
-		Assert.Same(face, dau.Get<SpriteRenderer>().sprite);
-		Engine.Step();
-		Assert.Same(done, dau.Get<SpriteRenderer>().sprite);
-		Assert.True(icon_7.activeSelf);
+		Finish(icon_7);
 		Assert.False(vet.activeSelf);
 		Assert.True(body.transform.FindChild("rang").gameObject.activeSelf);
 		LoadsIn(1f, "tam_trex");
@@ -339,12 +345,7 @@ public class CareTests
 		Assert.Equal(0, drop.Alpha());
 		Assert.True(icon_1.activeSelf);
 
-		Press(icon_4);
-		Engine.Run(1.98f);
-		Assert.Same(face, dau.Get<SpriteRenderer>().sprite);
-		Engine.Step();
-		Assert.Same(done, dau.Get<SpriteRenderer>().sprite);
-		Assert.True(icon_4.activeSelf);
+		Finish(icon_4);
 		LoadsIn(1f, "tric_an");
 	}
 }
