@@ -6,10 +6,6 @@ public class GM_dressup : MonoBehaviour
 
 	public static string itemNumber;
 
-	public GM_dressup()
-	{
-	}
-
 	private void Start()
 	{
 		Distroydressup();
@@ -35,13 +31,11 @@ public class GM_dressup : MonoBehaviour
 	/// </summary>
 	private void setActiveMakeup(string itemName, bool active, string number)
 	{
-		int num = 0;
-		GameObject gameObject = GameObject.FindGameObjectWithTag("nhanvat_tric");
-		Transform transform = gameObject.transform.FindChild(itemName);
-		foreach (Transform item in transform)
+		int count = 0;
+		Transform group = GameObject.FindGameObjectWithTag("nhanvat_tric").transform.FindChild(itemName);
+		foreach (Transform item in group)
 		{
-			string text = itemName + '_' + number;
-			if (text != item.gameObject.name)
+			if (itemName + '_' + number != item.gameObject.name)
 			{
 				item.gameObject.SetActive(active);
 			}
@@ -49,10 +43,10 @@ public class GM_dressup : MonoBehaviour
 			{
 				item.gameObject.SetActive(true);
 			}
-			num++;
+			count++;
 		}
 		// Counts every child, not only the matches.
-		icon_dressup.total = num;
+		icon_dressup.total = count;
 	}
 
 	private void changeMakeup()

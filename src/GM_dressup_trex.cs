@@ -6,10 +6,6 @@ public class GM_dressup_trex : MonoBehaviour
 
 	public static string itemNumber;
 
-	public GM_dressup_trex()
-	{
-	}
-
 	private void Start()
 	{
 		Distroydressup();
@@ -34,13 +30,11 @@ public class GM_dressup_trex : MonoBehaviour
 	/// </summary>
 	private void setActiveMakeup(string itemName, bool active, string number)
 	{
-		int num = 0;
-		GameObject gameObject = GameObject.FindGameObjectWithTag("nhanvat");
-		Transform transform = gameObject.transform.FindChild(itemName);
-		foreach (Transform item in transform)
+		int count = 0;
+		Transform group = GameObject.FindGameObjectWithTag("nhanvat").transform.FindChild(itemName);
+		foreach (Transform item in group)
 		{
-			string text = itemName + '_' + number;
-			if (text != item.gameObject.name)
+			if (itemName + '_' + number != item.gameObject.name)
 			{
 				item.gameObject.SetActive(active);
 			}
@@ -48,10 +42,10 @@ public class GM_dressup_trex : MonoBehaviour
 			{
 				item.gameObject.SetActive(true);
 			}
-			num++;
+			count++;
 		}
 		// Holds the full child count.
-		icon_dressup_trex.total = num;
+		icon_dressup_trex.total = count;
 	}
 
 	private void changeMakeup()

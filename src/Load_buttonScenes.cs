@@ -8,10 +8,6 @@ public class Load_buttonScenes : MonoBehaviour
 
 	public static int kt;
 
-	public Load_buttonScenes()
-	{
-	}
-
 	private void Start()
 	{
 		// NAME, taken from the object's name, picks the action in OnMouseDown.
@@ -110,10 +106,10 @@ public class Load_buttonScenes : MonoBehaviour
 		case "play":
 		{
 			StartCoroutine(WaitAndShoot());
-			GameObject music2 = GameObject.Find("music");
-			UnityEngine.Object.DontDestroyOnLoad(music2);
-			GameObject nhacnen2 = GameObject.Find("nhacnen1");
-			UnityEngine.Object.DontDestroyOnLoad(nhacnen2);
+			GameObject music = GameObject.Find("music");
+			UnityEngine.Object.DontDestroyOnLoad(music);
+			GameObject nhacnen = GameObject.Find("nhacnen1");
+			UnityEngine.Object.DontDestroyOnLoad(nhacnen);
 			break;
 		}
 		case "play1":
@@ -123,18 +119,18 @@ public class Load_buttonScenes : MonoBehaviour
 			GameObject nhacnen = GameObject.Find("nhacnen1");
 			nhacnen.gameObject.GetComponent<AudioSource>().Pause();
 			// Locks the other play button so only one care scene starts.
-			Transform transform = GameObject.Find("Scene2").transform.FindChild("play2");
-			transform.gameObject.GetComponent<Collider2D>().enabled = false;
+			Transform play2 = GameObject.Find("Scene2").transform.FindChild("play2");
+			play2.gameObject.GetComponent<Collider2D>().enabled = false;
 			kt++;
 			break;
 		}
 		case "play2":
 		{
 			base.gameObject.GetComponent<AudioSource>().Play();
-			GameObject gameObject = GameObject.Find("nhacnen1");
-			gameObject.gameObject.GetComponent<AudioSource>().Pause();
-			Transform transform2 = GameObject.Find("Scene2").transform.FindChild("play1");
-			transform2.gameObject.GetComponent<Collider2D>().enabled = false;
+			GameObject nhacnen = GameObject.Find("nhacnen1");
+			nhacnen.gameObject.GetComponent<AudioSource>().Pause();
+			Transform play1 = GameObject.Find("Scene2").transform.FindChild("play1");
+			play1.gameObject.GetComponent<Collider2D>().enabled = false;
 			kt++;
 			StartCoroutine(WaitAndShoot2());
 			break;

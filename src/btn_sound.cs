@@ -4,10 +4,6 @@ public class btn_sound : MonoBehaviour
 {
 	public static bool musicPause;
 
-	public btn_sound()
-	{
-	}
-
 	private void Start()
 	{
 		if (base.name == "music" && !musicPause)
@@ -22,7 +18,7 @@ public class btn_sound : MonoBehaviour
 
 	private void OnMouseDown()
 	{
-		if (!(base.name == "music"))
+		if (base.name != "music")
 		{
 			return;
 		}

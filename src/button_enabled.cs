@@ -18,10 +18,6 @@ public class button_enabled : MonoBehaviour
 	// The size a press pops back to, so a press mid-pop leaves it whole.
 	private Vector3 scale;
 
-	public button_enabled()
-	{
-	}
-
 	private void Start()
 	{
 		// Needs an object tagged "body" that has controll_nhanvat.
@@ -56,11 +52,10 @@ public class button_enabled : MonoBehaviour
 		base.transform.localScale = scale;
 		iTween.ScaleFrom(base.gameObject, new Vector3(0.5f, 0.5f, 0f), 0.2f);
 		yield return new WaitForSeconds(0.5f);
-		GameObject gameObject = GameObject.FindGameObjectWithTag("dau");
-		Transform transform = gameObject.transform.FindChild("mat");
-		transform.gameObject.SetActive(false);
-		GameObject gameObject2 = GameObject.FindGameObjectWithTag("dau");
-		gameObject2.gameObject.GetComponent<SpriteRenderer>().sprite = bieuhien;
+		Transform mat = GameObject.FindGameObjectWithTag("dau").transform.FindChild("mat");
+		mat.gameObject.SetActive(false);
+		GameObject dau = GameObject.FindGameObjectWithTag("dau");
+		dau.gameObject.GetComponent<SpriteRenderer>().sprite = bieuhien;
 		if (base.name == "icon_2")
 		{
 			// Only icon_2 and icon_4 come back, after 2 s. chamche and chamche1 then set intMuiten

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class chaynhac_button : MonoBehaviour
 {
-	public chaynhac_button()
-	{
-	}
-
 	private void Start()
 	{
 	}
@@ -13,7 +9,7 @@ public class chaynhac_button : MonoBehaviour
 	private void OnMouseDown()
 	{
 		// Plays the sound on the object named "nhacnut"; that object must exist.
-		GameObject gameObject = GameObject.Find("nhacnut");
-		gameObject.gameObject.GetComponent<AudioSource>().Play();
+		GameObject nhacnut = GameObject.Find("nhacnut");
+		nhacnut.gameObject.GetComponent<AudioSource>().Play();
 	}
 }

@@ -18,10 +18,6 @@ public class click_enable_chuabenhtric : MonoBehaviour
 	// The size a press pops back to, so a press mid-pop leaves it whole.
 	private Vector3 scale;
 
-	public click_enable_chuabenhtric()
-	{
-	}
-
 	private void Start()
 	{
 		// Needs an object tagged "body" that has controll_tricchuabenh.
@@ -35,11 +31,10 @@ public class click_enable_chuabenhtric : MonoBehaviour
 		controll.intMouse = 0;
 		controll.intButton = 0;
 		base.gameObject.SetActive(true);
-		GameObject gameObject = GameObject.FindGameObjectWithTag("dau");
-		Transform transform = gameObject.transform.FindChild("mat");
-		transform.gameObject.SetActive(true);
-		GameObject gameObject2 = GameObject.FindGameObjectWithTag("dau");
-		gameObject2.gameObject.GetComponent<SpriteRenderer>().sprite = bieuhienhoanthanh;
+		Transform mat = GameObject.FindGameObjectWithTag("dau").transform.FindChild("mat");
+		mat.gameObject.SetActive(true);
+		GameObject dau = GameObject.FindGameObjectWithTag("dau");
+		dau.gameObject.GetComponent<SpriteRenderer>().sprite = bieuhienhoanthanh;
 		Invoke("chamche1", 1f);
 	}
 
@@ -57,11 +52,10 @@ public class click_enable_chuabenhtric : MonoBehaviour
 		base.transform.localScale = scale;
 		iTween.ScaleFrom(base.gameObject, new Vector3(0.5f, 0.5f, 0f), 0.2f);
 		yield return new WaitForSeconds(0.5f);
-		GameObject gameObject = GameObject.FindGameObjectWithTag("dau");
-		Transform transform = gameObject.transform.FindChild("mat");
-		transform.gameObject.SetActive(false);
-		GameObject gameObject2 = GameObject.FindGameObjectWithTag("dau");
-		gameObject2.gameObject.GetComponent<SpriteRenderer>().sprite = bieuhien;
+		Transform mat = GameObject.FindGameObjectWithTag("dau").transform.FindChild("mat");
+		mat.gameObject.SetActive(false);
+		GameObject dau = GameObject.FindGameObjectWithTag("dau");
+		dau.gameObject.GetComponent<SpriteRenderer>().sprite = bieuhien;
 		if (base.name == "icon_4")
 		{
 			// Only icon_4 ends the treatment: 2 s later chamche shows the finished face, and 1 s
