@@ -37,8 +37,8 @@ public class click_enabled_antrex : MonoBehaviour {
 
     void chamche1()
     {
-        Transform tf = GameObject.Find("khung").transform.FindChild("icon_2").transform;
-        tf.gameObject.GetComponent<Collider2D>().enabled = true;
+        Transform icon = GameObject.Find("khung").transform.FindChild("icon_2").transform;
+        icon.gameObject.GetComponent<Collider2D>().enabled = true;
         Transform muiten = GameObject.Find("muiten").transform;
         foreach (Transform item in muiten)
         {
@@ -57,8 +57,8 @@ public class click_enabled_antrex : MonoBehaviour {
     
     void chamche2()
     {
-        Transform tf = GameObject.Find("khung").transform.FindChild("icon_3").transform;
-        tf.gameObject.GetComponent<Collider2D>().enabled = true;
+        Transform icon = GameObject.Find("khung").transform.FindChild("icon_3").transform;
+        icon.gameObject.GetComponent<Collider2D>().enabled = true;
         Transform muiten = GameObject.Find("muiten").transform;
         foreach (Transform item in muiten)
         {

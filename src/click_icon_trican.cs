@@ -15,8 +15,8 @@ public GameObject nv;
 
     void chamche1()
     {
-        Transform tf = GameObject.Find("khung").transform.FindChild("icon_2").transform;
-        tf.gameObject.GetComponent<Collider2D>().enabled = true;
+        Transform icon = GameObject.Find("khung").transform.FindChild("icon_2").transform;
+        icon.gameObject.GetComponent<Collider2D>().enabled = true;
         Transform muiten = GameObject.Find("muiten").transform;
         foreach (Transform item in muiten)
         {
@@ -48,8 +48,8 @@ public GameObject nv;
                 item.gameObject.SetActive(false);
             }
         }
-        Transform tf = GameObject.Find("khung").transform.FindChild("icon_3").transform;
-        tf.gameObject.GetComponent<Collider2D>().enabled = true;
+        Transform icon = GameObject.Find("khung").transform.FindChild("icon_3").transform;
+        icon.gameObject.GetComponent<Collider2D>().enabled = true;
     }
 
     void chamche3()
@@ -66,8 +66,8 @@ public GameObject nv;
                 item.gameObject.SetActive(false);
             }
         }
-        Transform tf = GameObject.Find("khung").transform.FindChild("icon_4").transform;
-        tf.gameObject.GetComponent<Collider2D>().enabled = true;
+        Transform icon = GameObject.Find("khung").transform.FindChild("icon_4").transform;
+        icon.gameObject.GetComponent<Collider2D>().enabled = true;
     }
 
 	void OnMouseDown() {

@@ -97,13 +97,13 @@ public class collider_mask : MonoBehaviour {
         {
             Transform icon_3 = GameObject.Find("khung").transform.FindChild("icon_3").transform;
             icon_3.gameObject.SetActive(true);
-            Transform icon_1 = GameObject.Find("khung").transform.FindChild("icon_111").transform;
-            iTween.FadeTo(icon_1.gameObject, 1, 0);
+            Transform icon_111 = GameObject.Find("khung").transform.FindChild("icon_111").transform;
+            iTween.FadeTo(icon_111.gameObject, 1, 0);
         }
         if (name == "collider7")
         {
-            Transform icon_1 = GameObject.Find("khung").transform.FindChild("icon_111").transform;
-            icon_1.gameObject.SetActive(true);
+            Transform icon_111 = GameObject.Find("khung").transform.FindChild("icon_111").transform;
+            icon_111.gameObject.SetActive(true);
             // The an_trex scene loads one second after the last collider7 hit. Invoke needs the
             // string to match chamche1.
             Invoke("chamche1",1f);

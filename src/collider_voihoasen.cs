@@ -40,8 +40,8 @@ public class collider_voihoasen : MonoBehaviour {
 		}
 
 		if(count==5 && this.name=="mouse3"){
-			Transform chg = GameObject.Find("chau").transform.FindChild("mask").transform.FindChild("giaugoi").transform; 
-			chg.gameObject.SetActive(false);
+			Transform giaugoi = GameObject.Find("chau").transform.FindChild("mask").transform.FindChild("giaugoi").transform; 
+			giaugoi.gameObject.SetActive(false);
 
 		}
 
@@ -50,39 +50,39 @@ public class collider_voihoasen : MonoBehaviour {
 
 			if(this.name=="collider1"){
 
-				Transform b=GameObject.Find("khung").transform.FindChild("icon_11").transform;
-				iTween.FadeTo(b.gameObject,1f,0f);
+				Transform icon_11=GameObject.Find("khung").transform.FindChild("icon_11").transform;
+				iTween.FadeTo(icon_11.gameObject,1f,0f);
 
-				GameObject c=GameObject.Find("nhacsaukhidungvoihoasen");
-				c.gameObject.GetComponent<AudioSource>().Play();
+				GameObject nhac=GameObject.Find("nhacsaukhidungvoihoasen");
+				nhac.gameObject.GetComponent<AudioSource>().Play();
 
 			}
 			if(this.name=="collider4"){
 
-				Transform a=GameObject.Find("khung").transform.FindChild("icon_11").transform;
-				a.gameObject.SetActive(true);
+				Transform icon_11=GameObject.Find("khung").transform.FindChild("icon_11").transform;
+				icon_11.gameObject.SetActive(true);
 
-				GameObject c=GameObject.Find("nhacsaukhidungvoihoasen");
-				c.gameObject.GetComponent<AudioSource>().Play();
+				GameObject nhac=GameObject.Find("nhacsaukhidungvoihoasen");
+				nhac.gameObject.GetComponent<AudioSource>().Play();
 
 			}
 
 			if(this.name=="mouse3"){
 
-				Transform a=GameObject.Find("khung").transform.FindChild("icon_3").transform;
-				a.gameObject.SetActive(true);
+				Transform icon_3=GameObject.Find("khung").transform.FindChild("icon_3").transform;
+				icon_3.gameObject.SetActive(true);
 
 			}
 			if(this.name=="mouse5"){
 
-				Transform a=GameObject.Find("khung").transform.FindChild("icon_4").transform;
-				a.gameObject.SetActive(true);
+				Transform icon_4=GameObject.Find("khung").transform.FindChild("icon_4").transform;
+				icon_4.gameObject.SetActive(true);
 
-				Transform b=GameObject.FindGameObjectWithTag("dau").transform.FindChild("mat").transform;
-				b.gameObject.SetActive(true);
+				Transform mat=GameObject.FindGameObjectWithTag("dau").transform.FindChild("mat").transform;
+				mat.gameObject.SetActive(true);
 
-				GameObject e=GameObject.FindGameObjectWithTag("dau");
-				e.gameObject.GetComponent<SpriteRenderer>().sprite=bieuhien;
+				GameObject dau=GameObject.FindGameObjectWithTag("dau");
+				dau.gameObject.GetComponent<SpriteRenderer>().sprite=bieuhien;
 
 				// complete() below runs right away, and the scene loads a second later.
 				Invoke("chamche",1f);

@@ -23,19 +23,19 @@ public class controll_tricchuabenh : MonoBehaviour {
 		{
 			button.GetComponent<Collider2D>().enabled=false;
 		}
-		foreach (GameObject a in listMouse)
+		foreach (GameObject mouse in listMouse)
 		{
-			a.SetActive(false);
+			mouse.SetActive(false);
 
 		}
-		foreach (GameObject a in listMuiten)
+		foreach (GameObject muiten in listMuiten)
 		{
-			a.SetActive(false);
+			muiten.SetActive(false);
 
 		}
-		foreach (GameObject a in listMask)
+		foreach (GameObject mask in listMask)
 		{
-			MaskOpacity(a,0,0);
+			MaskOpacity(mask,0,0);
 
 		}
 		
@@ -46,14 +46,14 @@ public class controll_tricchuabenh : MonoBehaviour {
 		
 		// Every frame, only the arrow, button collider and pointer named with the current numbers
 		// stay on. A number that matches no name turns that group off.
-		foreach (GameObject a in listMuiten)
+		foreach (GameObject muiten in listMuiten)
 		{
-			if("muiten"+intMuiten==a.name){
+			if("muiten"+intMuiten==muiten.name){
 
-				a.SetActive(true);
+				muiten.SetActive(true);
 
 			}else{
-				a.SetActive(false);
+				muiten.SetActive(false);
 			}
 
 		}
@@ -65,12 +65,12 @@ public class controll_tricchuabenh : MonoBehaviour {
 				button.GetComponent<Collider2D>().enabled=false;
 			}
 		}
-		foreach(GameObject a in listMouse){
-			if("mouse"+intMouse==a.name){
-				a.SetActive(true);
+		foreach(GameObject mouse in listMouse){
+			if("mouse"+intMouse==mouse.name){
+				mouse.SetActive(true);
 
 			}else{
-				a.SetActive(false);
+				mouse.SetActive(false);
 			}
 		}
 

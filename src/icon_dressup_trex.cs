@@ -12,10 +12,9 @@ public class icon_dressup_trex : MonoBehaviour {
 	
 	void OnMouseDown()
 	{
-		string s =  gameObject.name;
 		// The page is the second '_'-separated part of the object name, so "icon_hat_2" gives
 		// "hat"; a name without '_' throws.
-		string[] words = s.Split('_');
+		string[] words = gameObject.name.Split('_');
 		Debug.Log(words[1]);
 		
 		GM_dressup_trex.page = words[1].Trim();

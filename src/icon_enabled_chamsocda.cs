@@ -39,11 +39,11 @@ public class icon_enabled_chamsocda : MonoBehaviour {
 
 		Invoke("chamche1",1);
 		controll.intMouse = 0;
-		Transform mat = GameObject.Find("trex").transform.FindChild("vetdinhnho").transform;
-		mat.gameObject.SetActive(false);
+		Transform vetdinhnho = GameObject.Find("trex").transform.FindChild("vetdinhnho").transform;
+		vetdinhnho.gameObject.SetActive(false);
 		gameObject.SetActive(true);
-		Transform mat1 = GameObject.FindGameObjectWithTag("dau").transform.FindChild("mat").transform;
-			mat1.gameObject.SetActive(true);
+		Transform mat = GameObject.FindGameObjectWithTag("dau").transform.FindChild("mat").transform;
+			mat.gameObject.SetActive(true);
 		GameObject dau  = GameObject.FindGameObjectWithTag("dau");
 		dau.gameObject.GetComponent<SpriteRenderer>().sprite = bieuhienxong;
 		Transform rang = GameObject.FindGameObjectWithTag("body").transform.FindChild("rang").transform;

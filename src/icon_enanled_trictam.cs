@@ -23,8 +23,8 @@ public class icon_enanled_trictam : MonoBehaviour {
 	{
 
 		gameObject.SetActive(true);
-		Transform mat = GameObject.Find("chau").transform.FindChild("mask").transform.FindChild("giaugoi").transform;
-		mat.gameObject.SetActive(true);
+		Transform giaugoi = GameObject.Find("chau").transform.FindChild("mask").transform.FindChild("giaugoi").transform;
+		giaugoi.gameObject.SetActive(true);
 	
 		
 		controll.intMuiten = 3;

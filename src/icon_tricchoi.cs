@@ -22,10 +22,10 @@ public class icon_tricchoi : MonoBehaviour {
 			GameObject dangyen  = GameObject.Find("icon_2");
 			dangyen.gameObject.GetComponent<AudioSource>().Pause();
 			
-			Transform dtb = GameObject.Find("tric").transform;
+			Transform tric = GameObject.Find("tric").transform;
 			// Hides every child of tric while a play animation runs; all are shown again on return
 			// to idle.
-			foreach(Transform child in dtb)
+			foreach(Transform child in tric)
 			{
 				child.gameObject.SetActive(false);
 			}
@@ -48,8 +48,8 @@ public class icon_tricchoi : MonoBehaviour {
 
 				nv.gameObject.GetComponent<Animator>().Play("dungyen");
 				kt=0;
-				Transform dtb = GameObject.Find("tric").transform;
-				foreach(Transform child in dtb)
+				Transform tric = GameObject.Find("tric").transform;
+				foreach(Transform child in tric)
 				{
 					child.gameObject.SetActive(true);
 				}
@@ -67,8 +67,8 @@ public class icon_tricchoi : MonoBehaviour {
 			GameObject dangyen  = GameObject.Find("icon_1");
 			dangyen.gameObject.GetComponent<AudioSource>().Pause();
 			
-			Transform dtb = GameObject.Find("tric").transform;
-			foreach(Transform child in dtb)
+			Transform tric = GameObject.Find("tric").transform;
+			foreach(Transform child in tric)
 			{
 				child.gameObject.SetActive(false);
 			}
@@ -87,8 +87,8 @@ public class icon_tricchoi : MonoBehaviour {
 				
 				GameObject nhacnen  = GameObject.Find("nhacnen");
 				nhacnen.gameObject.GetComponent<AudioSource>().Play();
-				Transform dtb = GameObject.Find("tric").transform;
-				foreach(Transform child in dtb)
+				Transform tric = GameObject.Find("tric").transform;
+				foreach(Transform child in tric)
 				{
 					child.gameObject.SetActive(true);
 				}

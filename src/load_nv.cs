@@ -16,14 +16,14 @@ public class load_nv : MonoBehaviour {
 	void Update () {
 		if(kt1)
 		{
-			Transform tms = GameObject.Find("Scene2").transform.FindChild("play1").transform;
-		tms.gameObject.GetComponent<Collider2D>().enabled = false;
+			Transform play1 = GameObject.Find("Scene2").transform.FindChild("play1").transform;
+		play1.gameObject.GetComponent<Collider2D>().enabled = false;
 		
 		}
 		if(kt2)
 		{
-			Transform tms = GameObject.Find("Scene2").transform.FindChild("play2").transform;
-			tms.gameObject.GetComponent<Collider2D>().enabled = false;
+			Transform play2 = GameObject.Find("Scene2").transform.FindChild("play2").transform;
+			play2.gameObject.GetComponent<Collider2D>().enabled = false;
 			
 		}
 	

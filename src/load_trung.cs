@@ -16,8 +16,8 @@ public class load_trung : MonoBehaviour {
 	{
 
 		GetComponent<AudioSource>().Play();
-		Transform t = GameObject.Find("o trung").transform;
-		foreach(Transform child in t)
+		Transform otrung = GameObject.Find("o trung").transform;
+		foreach(Transform child in otrung)
 		{
 			// Only the child named trung_no stays shown.
 			if(child.name=="trung_no")

@@ -83,8 +83,8 @@ public class show : MonoBehaviour {
 	void OnMouseDown()
 	{
 
-		GameObject nv = GameObject.Find("nhacnen1");
-		nv.gameObject.GetComponent<AudioSource>().Play();
+		GameObject nhacnen1 = GameObject.Find("nhacnen1");
+		nhacnen1.gameObject.GetComponent<AudioSource>().Play();
 		// Any other name, or Load_buttonScenes.kt not 1, takes the show path.
 		if(name=="next_dressuotrex" && Load_buttonScenes.kt==1){
 			
