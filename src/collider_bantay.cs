@@ -48,11 +48,11 @@ public class collider_bantay : MonoBehaviour {
     	{
     		if(child.name=="icon1")
     		{
-    			iTween.FadeTo(child.gameObject,(0),0);
+    			iTween.FadeTo(child.gameObject,0,0);
     		}
     		else
     		{
-    			iTween.FadeTo(child.gameObject,(1),0);
+    			iTween.FadeTo(child.gameObject,1,0);
     		}
     	}
 	}

@@ -48,18 +48,18 @@ public class collider_nhodinh : MonoBehaviour {
 		if(name=="collider_3")
 		{
 			control.intMouse=0;
-			Transform icon=(GameObject.Find("khung").transform.FindChild("icon1").transform).FindChild("icon_3").transform;
+			Transform icon=GameObject.Find("khung").transform.FindChild("icon1").transform.FindChild("icon_3").transform;
 			icon.gameObject.SetActive(true);	
 			Invoke("chamche",2f);
 		}
 		if(name=="collider_4")
 		{
-			Transform icon=(GameObject.Find("khung").transform.FindChild("icon2").transform).FindChild("icon_4").transform;
+			Transform icon=GameObject.Find("khung").transform.FindChild("icon2").transform.FindChild("icon_4").transform;
 			icon.gameObject.SetActive(true);
 		}
 		if(name=="collider_5")
 		{
-			Transform icon=(GameObject.Find("khung").transform.FindChild("icon2").transform).FindChild("icon_5").transform;
+			Transform icon=GameObject.Find("khung").transform.FindChild("icon2").transform.FindChild("icon_5").transform;
 			icon.gameObject.SetActive(true);
 		}
 		
@@ -74,11 +74,11 @@ public class collider_nhodinh : MonoBehaviour {
     	{
     		if(child.name=="icon1")
     		{
-    			iTween.FadeTo(child.gameObject,(0),0);
+    			iTween.FadeTo(child.gameObject,0,0);
     		}
     		else
     		{
-    			iTween.FadeTo(child.gameObject,(1),0);
+    			iTween.FadeTo(child.gameObject,1,0);
     		}
     	}
     	control.intMuiten=intMuiten;

@@ -57,7 +57,7 @@ public class collider_nhothuoc : MonoBehaviour {
 			lb_drag.kt=false;
 			flag=false;
 			 other.gameObject.GetComponent <Collider2D>().enabled=false;
-			iTween.FadeTo(other.gameObject,(0f),1.5f);
+			iTween.FadeTo(other.gameObject,0f,1.5f);
 			this.other=other;
 		}
 	}
